@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class SeleccionarAzul : MonoBehaviour {
+    public bool pulsadoAzul;
+    public AudioClip colorAudio;
+    public AudioSource fuenteAudio;
+    public Animator anim;
+
+    public GameObject pantallitaBlack;
+	// Use this for initialization
+	void Start () {
+        fuenteAudio = GetComponent<AudioSource>();
+    }
+	
+	/// <summary>
+	/// Blue is stored in the shared state first, then the loading screen shows after one second and
+	/// Menu loads after two.
+	/// </summary>
+	public void OnMouseDown()
+    {
+        pulsadoAzul = true;
+        GameObject.FindGameObjectWithTag("EstadoPrincipal").GetComponent<EstadoPrincipalScript>().set_color_Azul();
+        Animar();
+        // The one-second gap lets the animation and sound play before the screen goes black.
+        Invoke("pantallaLoading", 1f);
+        Invoke("cambioNivel", 2f);
+    }
+    public void Animar()
+    {
+        anim.SetBool("Normal", true);
+        fuenteAudio.clip = colorAudio;
+        fuenteAudio.Play();
+    }
+    public void pantallaLoading()
+    {
+        pantallitaBlack.SetActive(true);
+    }
+    public void cambioNivel()
+    {
+        Application.LoadLevel("Menu");
+    }
+}
