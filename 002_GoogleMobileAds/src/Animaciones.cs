@@ -133,12 +133,12 @@ public class Animaciones : MonoBehaviour
 				tiempo=0f;
 		banderita=1;}
 	}
-	 	// Deposit: about 0.5 s, from 41 to 41.5, then banderita returns to 0 and idle plays.
+	 	// Deposit: about 0.5 s, from 41 to 41.5, then walking is allowed, banderita returns to 0 and idle plays.
 	 	if (tiempo>=41f && tiempo<45f){                                   // le ponemos unos segundo para que suba la bandera (tiempo y bloqueo de movimiento)
 	tiempo+=Time.deltaTime;
 				personaje.GetComponent<Animation>().Play("agarra");
 		player.SendMessage("noCamina");
-		if (tiempo > 41.5){
+		if (tiempo > 41.5){player.SendMessage("siCamina");
 				banderita=0;
 				personaje.GetComponent<Animation>().Play("parado");tiempo=0f;
 		banderita=0;

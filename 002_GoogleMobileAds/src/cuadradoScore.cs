@@ -94,7 +94,7 @@ public class cuadradoScore : NetworkBehaviour {
     {
         if (!isServer)
         { return; }
-
+        Rpc_seLaPuso_cliente();
     }
 
     [ClientRpc]
