@@ -140,11 +140,13 @@ public class GameTests
     [Fact]
     public void J11_TheLeadingTeamsPlayerIsShownAsWinner()
     {
-        string Ganador(int puntosRojos)
+        string Ganador(int colorcito, int puntosDelOtro)
         {
             EngineHost.Reset();
             GameObject jugador = Escena.Construir("Ana");
-            GameObject.Find("ManejadorNivel").GetComponent<ManejadorNivelScript>().valorRojo = puntosRojos;
+            GameObject.FindGameObjectWithTag("EstadoPrincipal").GetComponent<EstadoPrincipalScript>().colorcito = colorcito;
+            ManejadorNivelScript manejador = GameObject.Find("ManejadorNivel").GetComponent<ManejadorNivelScript>();
+            if (colorcito == 1) { manejador.valorRojo = puntosDelOtro; } else { manejador.valorAzul = puntosDelOtro; }
             EngineHost.Run(2f);
             Object.FindObjectOfType<scriptControlBanderas>().seguimiento = 15;
             Caminar(jugador, Object.FindObjectOfType<DestroyBanderita>().gameObject);
@@ -152,10 +154,34 @@ public class GameTests
             Caminar(jugador, Object.FindObjectOfType<cuadradoScore>().gameObject);
             Assert.Equal(100, Object.FindObjectOfType<scriptControlBanderas>().conocerSeguimiento());
             Assert.Equal(0, Banderas());
+            Assert.Equal(1, colorcito == 1 ? manejador.valorAzul : manejador.valorRojo);
             return GameObject.Find("Ganador").GetComponent<Text>().text;
         }
-        Assert.Equal("Ana", Ganador(0));
-        Assert.True(string.IsNullOrEmpty(Ganador(1)));
+        Assert.Equal("Ana", Ganador(1, 0));
+        Assert.Equal("Ana", Ganador(2, 0));
+        Assert.True(string.IsNullOrEmpty(Ganador(1, 1) + Ganador(2, 1)));
+    }
+
+    [Fact]
+    public void WavesHaveTheirSizesAndEndAfterTheFifteenth()
+    {
+        Escena.Construir("Ana");
+        EngineHost.Run(2f);
+        scriptControlBanderas oleadas = Object.FindObjectOfType<scriptControlBanderas>();
+        int[] tamanos = { 1, 1, 1, 4, 8, 3, 18, 21, 1, 1, 2, 3, 1, 4, 1 };
+        for (int oleada = 1; oleada <= 15; oleada++)
+        {
+            Assert.Equal(oleada, oleadas.conocerSeguimiento());
+            Assert.Equal(tamanos[oleada - 1], Banderas());
+            foreach (DestroyBanderita bandera in Object.FindObjectsOfType<DestroyBanderita>())
+            {
+                Object.Destroy(bandera.gameObject);
+                oleadas.restar();
+            }
+            EngineHost.Frame(0.02f);
+        }
+        Assert.Equal(100, oleadas.conocerSeguimiento());
+        Assert.Equal(0, Banderas());
     }
 
     [Fact]
