@@ -90,27 +90,20 @@ namespace UnityEngine
         // The mouse or a pointer pressed on the object: OnMouseDown and IPointerDownHandler.
         public static void Press(GameObject target)
         {
-            foreach (Component c in target.components.ToArray())
-            {
-                Call(c, "OnMouseDown");
-                IPointerDownHandler h = c as IPointerDownHandler;
-                if (h != null)
-                {
-                    Protect(() => h.OnPointerDown(new PointerEventData()));
-                }
-            }
+            Pointer(target, "OnMouseDown", c => (c as IPointerDownHandler)?.OnPointerDown(new PointerEventData()));
         }
 
         public static void Release(GameObject target)
         {
+            Pointer(target, "OnMouseUp", c => (c as IPointerUpHandler)?.OnPointerUp(new PointerEventData()));
+        }
+
+        static void Pointer(GameObject target, string mouseMethod, Action<Component> pointerHandler)
+        {
             foreach (Component c in target.components.ToArray())
             {
-                Call(c, "OnMouseUp");
-                IPointerUpHandler h = c as IPointerUpHandler;
-                if (h != null)
-                {
-                    Protect(() => h.OnPointerUp(new PointerEventData()));
-                }
+                Call(c, mouseMethod);
+                Protect(() => pointerHandler(c));
             }
         }
 
