@@ -28,6 +28,12 @@ public static class Program
             {
                 palabras = palabras.Take(palabras.Length - 1).ToArray();
             }
+            string desconocida = palabras.FirstOrDefault(p => !Enum.TryParse<KeyCode>(p, true, out _));
+            if (desconocida != null)
+            {
+                Console.WriteLine("tecla desconocida: " + desconocida);
+                continue;
+            }
             EngineHost.Hold(palabras.Select(p => Enum.Parse<KeyCode>(p, true)).ToArray());
             for (int i = 0; i < frames; i++)
             {
