@@ -104,7 +104,15 @@ public class GameTests
         Assert.Equal(0, vida.currentHealth);
         EngineHost.Run(1f);
         Assert.Equal(100, vida.currentHealth);
-        Assert.Equal(new Vector3(0, 0, 0).ToString(), otro.transform.position.ToString());
+        // Another player's copy is left where it is; its own client moves it.
+        Assert.Equal(new Vector3(0, 0, 4).ToString(), otro.transform.position.ToString());
+
+        GameObject.Find("Inicio").transform.position = new Vector3(3, 0, 3);
+        jugador.GetComponent<Health>().currentHealth = 10;
+        EngineHost.Frame(0.02f);
+        Disparar(jugador, otro);
+        EngineHost.Run(7f);
+        Assert.Equal(new Vector3(3, 0, 3).ToString(), jugador.transform.position.ToString());
     }
 
     [Fact]
@@ -274,6 +282,10 @@ public class GameTests
         Assert.True(persigue.GetComponent<Animation>().IsPlaying("Muere"));
         EngineHost.Run(1.1f);
         Assert.True(persigue.GetComponent<Animation>().IsPlaying("Muerto"));
+        // Killed after attacking for over a second, it stays dead.
+        pega.muere();
+        EngineHost.Run(3.1f);
+        Assert.True(pega.GetComponent<Animation>().IsPlaying("Muerto"));
     }
 
     [Fact]

@@ -82,12 +82,13 @@ public class Animaciones : MonoBehaviour
 		tiempo=0f;sonidoCorrerParar(); //pongo a cero el contador de tiempo
 		}
 			 // While tiempo is under 0.5, every fixed step sends autorizadoAtirar and noCamina
-			 // again and plays the shot clip.
+			 // again; the shot clip starts only when it is not already playing.
 			 if (aa==1){     //disparo personaje
 		if (tiempo<0.5){   //ese es el tiempo de disparo
 		     player.SendMessage("autorizadoAtirar");   //le envio el mensaje de cuando "puede disparar"
+		     if (fuenteAudio.clip!=disparaAudio || !fuenteAudio.isPlaying){
 		     fuenteAudio.clip=disparaAudio;       //pone clip de disparo
-			 fuenteAudio.Play();                 // lo activa
+			 fuenteAudio.Play();}                 // lo activa
 			 player.SendMessage("noCamina");     // para que no se mueva mientras tiene que disparar
 			 aa=1;								// para que no se mueva mientras tiene disparar
 			

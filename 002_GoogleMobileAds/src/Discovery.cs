@@ -11,9 +11,9 @@ public class Discovery : NetworkDiscovery{
 		// Passes when either value is non-null, not only when both are.
 		if(fromAddress != null || data != null){
 			base.OnReceivedBroadcast(fromAddress, data);
-			// Joins the first host heard while not connected; later broadcasts are ignored until
-			// the connection ends.
-			if (!NetworkManager.singleton.IsClientConnected())
+			// Joins the first host heard while no client is started; later broadcasts are ignored
+			// until the client stops.
+			if (!NetworkManager.singleton.IsClientConnected() && NetworkManager.singleton.client == null)
 			{
 
 				NetworkManager.singleton.networkAddress = fromAddress;

@@ -62,7 +62,7 @@ public class EnemyPersiguePlayer : NetworkBehaviour {
 
 			personajeEnemy.GetComponent<Animation> ().Play ("Pega");
 			// Invoke is queued every frame while in this state, so banderaCero fires repeatedly
-			// after two seconds.
+			// after two seconds until muere cancels it.
 			Invoke ("banderaCero", 2);
 
 		}
@@ -104,6 +104,7 @@ public class EnemyPersiguePlayer : NetworkBehaviour {
 	}
 	public void muere(){
 		bandera = 3;
+		CancelInvoke ("banderaCero");
 
 	}
 	public void muerto(){

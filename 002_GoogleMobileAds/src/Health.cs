@@ -19,8 +19,8 @@ public class Health : NetworkBehaviour {
 	// Use this for initialization
 	void Start () {
 		if (isLocalPlayer) {
-			// Only the local player fills this, so on other clients RpcRespawn finds it null and
-			// places the player at the origin.
+			// Only the local player fills this and moves itself in RpcRespawn; other clients
+			// leave their copy to it.
 			spawnPoints = FindObjectsOfType<NetworkStartPosition>();
 		}
 	}
@@ -36,7 +36,8 @@ public class Health : NetworkBehaviour {
 	public void TakeDamage(int amount) {
 		if (!isServer)
 			return;
-		player.SendMessage ("muere");
+		if (currentHealth <= amount)
+			player.SendMessage ("muere");
 		currentHealth -= amount;
 	}
 		
@@ -94,6 +95,8 @@ public class Health : NetworkBehaviour {
 	[ClientRpc]
 	void RpcRespawn()
 	{
+		if (!isLocalPlayer)
+			return;
 		Vector3 spawnPoint = Vector3.zero;
 
 		// Set a random start position if the spawnPoints array contains

@@ -77,12 +77,17 @@ namespace UnityEngine.Networking
     {
     }
 
+    public class NetworkClient
+    {
+    }
+
     public class NetworkManager : MonoBehaviour
     {
         public static NetworkManager singleton;
 
         public GameObject playerPrefab;
         public string networkAddress = "localhost";
+        public NetworkClient client;
         bool connected;
 
         void Awake()
@@ -95,6 +100,7 @@ namespace UnityEngine.Networking
         public void StartHost()
         {
             NetworkServer.active = true;
+            client = new NetworkClient();
             connected = true;
             foreach (NetworkBehaviour b in FindObjectsOfType<NetworkBehaviour>())
             {
@@ -112,6 +118,7 @@ namespace UnityEngine.Networking
 
         public void StartClient()
         {
+            client = new NetworkClient();
             connected = true;
             Debug.Log("Client connected to " + networkAddress);
         }

@@ -231,6 +231,11 @@ namespace UnityEngine
         {
             EngineHost.invokes.Add((this, methodName, EngineHost.time + time));
         }
+
+        public void CancelInvoke(string methodName)
+        {
+            EngineHost.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+        }
     }
 
     public class Transform : Component
