@@ -88,7 +88,6 @@ namespace UnityEngine.Networking
         public GameObject playerPrefab;
         public string networkAddress = "localhost";
         public NetworkClient client;
-        bool connected;
 
         void Awake()
         {
@@ -101,7 +100,6 @@ namespace UnityEngine.Networking
         {
             NetworkServer.active = true;
             client = new NetworkClient();
-            connected = true;
             foreach (NetworkBehaviour b in FindObjectsOfType<NetworkBehaviour>())
             {
                 EngineHost.Protect(b.OnStartServer);
@@ -119,13 +117,12 @@ namespace UnityEngine.Networking
         public void StartClient()
         {
             client = new NetworkClient();
-            connected = true;
             Debug.Log("Client connected to " + networkAddress);
         }
 
         public bool IsClientConnected()
         {
-            return connected;
+            return client != null;
         }
     }
 
